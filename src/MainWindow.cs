@@ -7,6 +7,18 @@ namespace FenveNex;
 
 public partial class MainWindow : Form
 {
+	public MainWindow()
+	{
+		InitializeComponent();
+	}
+
+	private void subjectTextBox_TextChanged(object sender, EventArgs e)
+	{
+		string subjectValue = subjectTextBox.Text;
+		DecodeSubject(ref subjectValue);
+		decodedTextBox.Text = subjectValue;
+	}
+
 	/// <summary>
 	/// Rewrites the subject in place. Any exception is swallowed, so a failed decode leaves the
 	/// subject as it was at the point of failure, and a null subject stays null.

@@ -94,7 +94,7 @@ public partial class MainWindow : Form
 					subjectValue = subjectValue.Replace("=C2=8D=", "\\");
 				}
 			}
-			else if (subjectValue.IndexOf("=?utf-8?Q?", 0) > 0)
+			else if (subjectValue.IndexOf("=?utf-8?Q?", 0) >= 0)
 			{
 				// These patterns lack the leading '=', so they match anywhere, including in plain
 				// text. For example, "A2D" becomes "A-". The "=?utf-8?Q?" marker and "?=" are

@@ -16,4 +16,13 @@ public class MainWindowTests
 		window.Controls["subjectTextBox"].Text = subject;
 		Assert.Equal(expected, window.Controls["decodedTextBox"].Text);
 	}
+
+	[Fact]
+	public void EmptiedSubjectEmptiesDecoded()
+	{
+		using var window = new MainWindow();
+		window.Controls["subjectTextBox"].Text = "=?utf-8?B?Q2Fmw6kgY3LDqG1l?=";
+		window.Controls["subjectTextBox"].Text = "";
+		Assert.Equal("", window.Controls["decodedTextBox"].Text);
+	}
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace FenveNex;
@@ -27,22 +28,28 @@ public partial class MainWindow : Form
 	{
 		try
 		{
-			// The marker test is case-sensitive, so an upper-case "=?UTF-8?B?" subject skips this
+			// The marker test ignores case, but a subject with a Windows-1252 marker too skips this
 			// Base64 branch and falls to the next one.
-			if (subjectValue.IndexOf("=?utf-8?B?", 0) >= 0)
+			if (subjectValue.IndexOf("=?utf-8?B?", StringComparison.OrdinalIgnoreCase) >= 0
+				&& subjectValue.IndexOf("=?Windows-1252?Q?", 0) < 0)
 			{
-				string encoded = subjectValue;
-				encoded = encoded.Replace("=?utf-8?B?", "");
-				// Drops the last two characters, taken to be the closing "?=". For example, a
-				// 10-character remainder keeps its first 8. Fewer than two characters throws, and
-				// the subject stays unchanged.
-				encoded = encoded.Substring(0, encoded.Length - 2);
-				// Text outside the marker stays in the string. Any character outside the Base64
-				// alphabet makes this throw, leaving the subject as it was.
-				byte[] bytes = Convert.FromBase64String(encoded);
-				// Only assigned after a successful decode, so a failure never leaves a partial
-				// result.
-				subjectValue = Encoding.UTF8.GetString(bytes);
+				// Each encoded word is decoded on its own, together with the white space that
+				// separates it from a next one; text outside the words stays as it is.
+				subjectValue = Regex.Replace(subjectValue, @"=\?utf-8\?B\?[^?]*\?=(?:\s+(?==\?utf-8\?B\?))?", word =>
+				{
+					string encoded = word.Value.TrimEnd();
+					encoded = encoded.Substring("=?utf-8?B?".Length);
+					// Drops the last two characters, taken to be the closing "?=". For example, a
+					// 10-character remainder keeps its first 8. Fewer than two characters throws, and
+					// the subject stays unchanged.
+					encoded = encoded.Substring(0, encoded.Length - 2);
+					// The text between the marker and "?=" must be Base64: any character outside the Base64
+					// alphabet makes this throw, leaving the subject as it was.
+					byte[] bytes = Convert.FromBase64String(encoded);
+					// Only assigned after a successful decode, so a failure never leaves a partial
+					// result.
+					return Encoding.UTF8.GetString(bytes);
+				}, RegexOptions.IgnoreCase);
 			}
 			else if (subjectValue.IndexOf("=?UTF-8?B?", 0) >= 0)
 			{
@@ -59,7 +66,7 @@ public partial class MainWindow : Form
 					subjectValue = subjectValue.Replace("=2D", "-");
 					subjectValue = subjectValue.Replace("=C3=A9", "é");
 					subjectValue = subjectValue.Replace("=C3=A8", "è");
-					subjectValue = subjectValue.Replace("=C3=A0=", "à");
+					subjectValue = subjectValue.Replace("=C3=A0", "à");
 					subjectValue = subjectValue.Replace("=E2=80=9D=", "”");
 					subjectValue = subjectValue.Replace("=E2=80=9C", "“");
 					subjectValue = subjectValue.Replace("=E2=80=A2=", "•");
@@ -76,9 +83,9 @@ public partial class MainWindow : Form
 					subjectValue = subjectValue.Replace("=C3=80=", "à");
 					subjectValue = subjectValue.Replace("=C3=B9=", "ù");
 					subjectValue = subjectValue.Replace("=C2=A0=", " ");
-					subjectValue = subjectValue.Replace("=C3=97=", "©");
+					subjectValue = subjectValue.Replace("=C3=97=", "×");
 					subjectValue = subjectValue.Replace("=E2=80=93=", "–");
-					subjectValue = subjectValue.Replace("=C2=AE=", "€");
+					subjectValue = subjectValue.Replace("=C2=AE=", "®");
 					subjectValue = subjectValue.Replace("=C2=B2=", "²");
 					subjectValue = subjectValue.Replace("=CE=BC=", "μ");
 					subjectValue = subjectValue.Replace("=C3=82=", "Â");
@@ -97,9 +104,10 @@ public partial class MainWindow : Form
 			else if (subjectValue.IndexOf("=?utf-8?Q?", 0) >= 0)
 			{
 				// These patterns lack the leading '=', so they match anywhere, including in plain
-				// text. For example, "A2D" becomes "A-". The "=?utf-8?Q?" marker and "?=" are
-				// never removed here.
-				subjectValue = subjectValue.Replace("2D", "-");
+				// text. The "=?utf-8?Q?" markers and "?=" delimiters go first, with the white space
+				// between two encoded words.
+				subjectValue = Regex.Replace(subjectValue, @"=\?utf-8\?Q\?|\?=(?:\s+(?==\?utf-8\?Q\?))?", "");
+				subjectValue = subjectValue.Replace("=2D", "-");
 				subjectValue = subjectValue.Replace("C3=A9", "é");
 				subjectValue = subjectValue.Replace("C3=A8", "è");
 				// This form with the trailing '=' runs before the shorter "C3=A0" so that the
@@ -113,12 +121,12 @@ public partial class MainWindow : Form
 				subjectValue = subjectValue.Replace("C3=80=", "à");
 				subjectValue = subjectValue.Replace("C3=B9=", "ù");
 				subjectValue = subjectValue.Replace("C2=A0=", " ");
-				subjectValue = subjectValue.Replace("C3=97=", "©");
+				subjectValue = subjectValue.Replace("C3=97=", "×");
 				subjectValue = subjectValue.Replace("E2=80=9D", "”");
 				subjectValue = subjectValue.Replace("E2=80=A2=", "•");
 				subjectValue = subjectValue.Replace("E2=80=94=", "–");
 				subjectValue = subjectValue.Replace("E2=80=93", "–");
-				subjectValue = subjectValue.Replace("C2=AE=", "€");
+				subjectValue = subjectValue.Replace("C2=AE=", "®");
 				subjectValue = subjectValue.Replace("C2=B2=", "²");
 				subjectValue = subjectValue.Replace("CE=BC=", "μ");
 				subjectValue = subjectValue.Replace("C3=82=", "Â");
@@ -151,7 +159,7 @@ public partial class MainWindow : Form
 				subjectValue = subjectValue.Replace("C3=A1", "á");
 				// Expands to three characters, so the subject gets longer.
 				subjectValue = subjectValue.Replace("E2=80=A6", "...");
-				subjectValue = subjectValue.Replace("5C", "/");
+				subjectValue = subjectValue.Replace("=5C", "\\");
 				subjectValue = subjectValue.Replace("2E", ".");
 				subjectValue = subjectValue.Replace("C3=8B", "Ë");
 				subjectValue = subjectValue.Replace("C3=BA", "ú");
@@ -163,7 +171,7 @@ public partial class MainWindow : Form
 				subjectValue = subjectValue.Replace("C3=94", "Ô");
 				subjectValue = subjectValue.Replace("C3=B2", "ò");
 				subjectValue = subjectValue.Replace("C3=B6", "ö");
-				subjectValue = subjectValue.Replace("C3=B5", "ü");
+				subjectValue = subjectValue.Replace("C3=B5", "õ");
 				subjectValue = subjectValue.Replace("C3=BB", "û");
 				subjectValue = subjectValue.Replace("C3=B1", "ñ");
 				subjectValue = subjectValue.Replace("C3=BC", "ü");
@@ -182,7 +190,7 @@ public partial class MainWindow : Form
 				subjectValue = subjectValue.Replace("E2=80=99", "’");
 				subjectValue = subjectValue.Replace("C3=81", "Á");
 				subjectValue = subjectValue.Replace("=0=A0", "");
-				subjectValue = subjectValue.Replace("=3D", "");
+				subjectValue = subjectValue.Replace("=3D", "=");
 				subjectValue = subjectValue.Replace("E2=80=A2", "•");
 				subjectValue = subjectValue.Replace("C3=83", "Ã");
 				subjectValue = subjectValue.Replace("C2=98", "˜");

@@ -7,8 +7,9 @@ public class MainWindowTests
 	[Theory]
 	[InlineData("=?utf-8?B?Q2Fmw6kgY3LDqG1l?=", "Café crème")]
 	[InlineData("=?UTF-8?B?x?= =?Windows-1252?Q?L=E2=80=99=C3=A9t=C3=A9?=", "=?UTF-8?B?x L’été")]
-	[InlineData("=?UTF-8?B?Q2Fmw6k=?=", "=?UTF-8?B?Q2Fmw6k=?=")]
-	[InlineData("=?utf-8?Q?Caf=C3=A9_cr=C3=A8me?=", "=?utf-8?Q?Caf=é_cr=ème?=")]
+	[InlineData("Re: =?utf-8?B?Q2Fmw6k=?= =?utf-8?B?IGNyw6htZQ==?=", "Re: Café crème")]
+	[InlineData("=?UTF-8?B?Q2Fmw6k=?=", "Café")]
+	[InlineData("=?utf-8?Q?Hello=5F?= =?utf-8?Q?world?=", "Hello_world")]
 	[InlineData("=?utf-8?B?Caf*?=", "=?utf-8?B?Caf*?=")]
 	public void TypedSubjectShowsDecoded(string subject, string expected)
 	{
